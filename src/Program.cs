@@ -1,0 +1,42 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+
+namespace UDP_Server
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            string xmlSource = "D:/Coordinates.xml";
+            string message = " ";
+
+            //Make a listener
+            UdpClient listener = new UdpClient(5000);
+            while (true)
+            {
+                // Any receive or decode error is swallowed so the loop keeps listening; failed
+                // datagrams are dropped without notice.
+                try
+                {
+                    
+                    // Listen on port 5000.  
+                    IPEndPoint remoteEP = new IPEndPoint(IPAddress.Any, 0);
+
+                    // Get message
+                    byte[] recieved = listener.Receive(ref remoteEP);
+                    // ASCII decoding maps any byte above 127 to '?', so non-ASCII payloads print
+                    // altered rather than failing.
+                    string str = Encoding.ASCII.GetString(recieved);
+
+                    // remoteEP now holds the sender, filled in by Receive.
+                    Console.WriteLine(remoteEP.Address.ToString() + ": " + str);
+                 }
+                catch
+                {
+                }
+            }
+        }
+    }
+}
