@@ -26,9 +26,7 @@ namespace UDP_Server
 
                     // Get message
                     byte[] recieved = listener.Receive(ref remoteEP);
-                    // ASCII decoding maps any byte above 127 to '?', so non-ASCII payloads print
-                    // altered rather than failing.
-                    string str = Encoding.ASCII.GetString(recieved);
+                    string str = Encoding.UTF8.GetString(recieved);
 
                     // remoteEP now holds the sender, filled in by Receive.
                     Console.WriteLine(remoteEP.Address.ToString() + ": " + str);
